@@ -29,7 +29,7 @@ public class Pause_Menu : MonoBehaviour
             Panel_Win_Lose.SetActive(false);
         }
 
-        Current_Money = PlayerPrefs.GetInt("Current_Money", 0);
+        Current_Money = PlayerPrefs.GetInt("Current_Money", 300);
         Reward_Win = PlayerPrefs.GetInt("Reward_Win", 800);
         Reward_Lose = PlayerPrefs.GetInt("Reward_Lose", 300);
     }

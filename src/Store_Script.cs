@@ -195,9 +195,7 @@ public class Store_Script : MonoBehaviour
             // The flare is visible only with the sunny environment; every other branch turns it
             // off.
             Obj_Flare.SetActive(true);
-            // Environment 1 never shows a lock or Buy button. The price text is set only when it
-            // is the chosen one, so otherwise the label keeps whatever text the previous item
-            // left.
+            // Environment 1 never shows a lock or Buy button.
             if (PlayerPrefs.GetInt("Environment_Type", 1) == 1)
             {
                 T_Price_Environment.text = "Selected";
@@ -206,6 +204,7 @@ public class Store_Script : MonoBehaviour
             else
             {
                 Button_Select_Environment.SetActive(true);
+                T_Price_Environment.text = string.Empty;
             }
         }
         else if (Environment_Type == 2)
@@ -320,6 +319,7 @@ public class Store_Script : MonoBehaviour
             else 
             {
                 Button_Select_Ball.SetActive(true);
+                T_Price_Ball.text = string.Empty;
             }
         }
         else if (Ball_Type == 2)
@@ -439,10 +439,7 @@ public class Store_Script : MonoBehaviour
             // the per-object material copies used for the ground and ball.
             Stadium.GetComponent<Renderer>().sharedMaterial.mainTexture = T_Stadium_1;
             Lines.GetComponent<Renderer>().sharedMaterial.mainTexture = T_Line_1;
-            // Stadium 1 sets "Selected" before the check below and never clears it, so the label
-            // reads "Selected" even when another stadium is chosen.
             T_Stadium.text = "Stadium : \n1";
-            T_Price_Stadium.text = "Selected";
             Button_Buy_Stadium.SetActive(false);
             Lock_Stadium.SetActive(false);
             if (PlayerPrefs.GetInt("Stadium_Type", 1) == 1)
@@ -453,6 +450,7 @@ public class Store_Script : MonoBehaviour
             else
             {
                 Button_Select_Stadium.SetActive(true);
+                T_Price_Stadium.text = string.Empty;
             }
         }
         else if (Stadium_Type == 2)
@@ -591,6 +589,7 @@ public class Store_Script : MonoBehaviour
             else
             {
                 Button_Select_Player.SetActive(true);
+                T_Price_Player.text = string.Empty;
             }
         }
         else if (Player_Cloth_Type == 2)
@@ -857,8 +856,8 @@ public class Store_Script : MonoBehaviour
     #endregion
     #region GFX_Swap
     /// <summary>
-    /// Toggles between 0 (normal ground) and 1 (reflective ground). The new value is not written to
-    /// PlayerPrefs, so Start reads back whatever "Quality_Level" already holds, defaulting to 1.
+    /// Toggles between 0 (normal ground) and 1 (reflective ground) and saves the choice as
+    /// "Quality_Level", which Start and the match's Set_Values read back, defaulting to 1.
     /// </summary>
     public void Swap_GFX()
     {
@@ -870,6 +869,8 @@ public class Store_Script : MonoBehaviour
         {
             Quality_Level = 1;
         }
+        PlayerPrefs.SetInt("Quality_Level", Quality_Level);
+        PlayerPrefs.Save();
         Set_Quality_Level(Quality_Level);
     }
 
