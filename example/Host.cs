@@ -261,8 +261,11 @@ public static class Host
 				else if (typeof(Component).IsAssignableFrom(t)) f.SetValue(script, Obj(f.Name).GetComponent(t) ?? Obj(f.Name).AddComponent(t));
 				else
 				{
-					if (!assets.TryGetValue(f.Name, out Object art)) assets[f.Name] = art = (Object)Activator.CreateInstance(t);
-					art.name = f.Name;
+					if (!assets.TryGetValue(f.Name, out Object art))
+					{
+						assets[f.Name] = art = (Object)Activator.CreateInstance(t);
+						art.name = f.Name;
+					}
 					f.SetValue(script, art);
 				}
 			}

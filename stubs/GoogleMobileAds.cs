@@ -18,7 +18,7 @@ namespace GoogleMobileAds.Api
 		public AdSize(int width, int height) { }
 	}
 
-	public enum AdPosition { Top, Bottom }
+	public enum AdPosition { Bottom }
 
 	public class BannerView
 	{
