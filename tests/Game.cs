@@ -33,4 +33,13 @@ static class Game
 	public static string Text(string name) { return GameObject.Find(name).GetComponent<Text>().text; }
 	public static int Pref(string key) { return PlayerPrefs.GetInt(key, -1); }
 	public static bool Printed(string line) { return Log.ToString().Contains(line); }
+
+	// Runs frames until just before the delay, still in the scene, then just past it, in the next one.
+	public static void Loads_After(float delay, int scene, int next)
+	{
+		Host.Wait(delay - 0.1f);
+		Assert.Equal(scene, Application.loadedLevel);
+		Host.Wait(0.2f);
+		Assert.Equal(next, Application.loadedLevel);
+	}
 }

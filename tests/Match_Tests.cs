@@ -120,10 +120,7 @@ public class Match_Tests
 		Host.Click("On_Click_Pause");
 		Host.Click(button);
 		Assert.Equal(1f, Time.timeScale);
-		Host.Wait(0.9f);
-		Assert.Equal(3, Application.loadedLevel);
-		Host.Wait(0.2f);
-		Assert.Equal(scene, Application.loadedLevel);
+		Loads_After(1, 3, scene);
 	}
 
 	[Fact]

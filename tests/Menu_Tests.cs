@@ -10,10 +10,7 @@ public class Menu_Tests
 		Start(0);
 		Assert.True(Printed("Banner loaded") && Printed("Banner shown") && Printed("Interstitial loaded"));
 		Assert.True(Printed("Billing initialised with key YOUR_GOOGLE_PLAY_LICENSE_KEY"));
-		Host.Wait(2.9f);
-		Assert.Equal(0, Application.loadedLevel);
-		Host.Wait(0.2f);
-		Assert.Equal(1, Application.loadedLevel);
+		Loads_After(3, 0, 1);
 	}
 
 	[Fact]
@@ -23,10 +20,7 @@ public class Menu_Tests
 		Host.Click("Load_Menu");
 		Assert.EndsWith("Banner hidden", Log.ToString().Trim());
 		Assert.True(Shown("Loading_Screen"));
-		Host.Wait(0.9f);
-		Assert.Equal(0, Application.loadedLevel);
-		Host.Wait(0.2f);
-		Assert.Equal(1, Application.loadedLevel);
+		Loads_After(1, 0, 1);
 	}
 
 	[Fact]
@@ -42,10 +36,7 @@ public class Menu_Tests
 		Assert.True(Host.Quit);
 		Host.Quit = false;
 		Host.Click("On_Store_Click");
-		Host.Wait(0.9f);
-		Assert.Equal(1, Application.loadedLevel);
-		Host.Wait(0.2f);
-		Assert.Equal(4, Application.loadedLevel);
+		Loads_After(1, 1, 4);
 	}
 
 	[Fact]
