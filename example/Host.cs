@@ -19,7 +19,8 @@ public static class Host
 	static readonly Dictionary<string, GameObject> objects = new Dictionary<string, GameObject>();
 	static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 	static readonly List<Component> scripts = new List<Component>();
-	static readonly List<(string method, Component target, GameObject obj)> buttons = new List<(string, Component, GameObject)>();
+	static readonly List<(string method, Component target, GameObject[] on)> buttons = new List<(string, Component, GameObject[])>();
+	static IEnumerable<(string method, Component target, GameObject[] on)> Pressable => buttons.Where(b => b.on.All(o => o.activeSelf));
 
 	static Host()
 	{
@@ -45,7 +46,7 @@ public static class Host
 	// Presses the first visible button that calls the method; a hidden button does nothing.
 	public static void Click(string method, int number = 0)
 	{
-		var button = buttons.FirstOrDefault(b => b.method == method && (b.obj == null || b.obj.activeSelf));
+		var button = Pressable.FirstOrDefault(b => b.method == method);
 		if (button.target == null)
 		{
 			Console.WriteLine("No visible button calls " + method);
@@ -77,6 +78,7 @@ public static class Host
 			Image image = o.GetComponent<Image>();
 			Console.WriteLine("  " + o.name + (text ? ": " + text.text?.Replace("\n", "\\n") : "") + (image && image.sprite ? " [" + image.sprite.name + "]" : ""));
 		}
+		Console.WriteLine("  Buttons: " + string.Join(", ", Pressable.Select(b => b.method).Distinct()));
 	}
 
 	static Action Scene(Action build)
@@ -94,7 +96,7 @@ public static class Host
 	static void Build_Splash()
 	{
 		Add<Splash_Wait_Time>("Splash_Wait_Time").Duration = 3;
-		Buttons(Add<Load_Main_Menu>("Load_Main_Menu"), "Load_Menu");
+		Buttons(Add<Load_Main_Menu>("Load_Main_Menu"), "", "Load_Menu");
 		Add<Ad>("Ad");
 		Add<InitializeIAP>("InitializeIAP");
 		Add<GoogleIABEventListener>("InitializeIAP");
@@ -106,20 +108,21 @@ public static class Host
 	static void Build_Main_Menu()
 	{
 		Main_Menu menu = Add<Main_Menu>("Main_Menu");
-		Buttons(menu, "On_Play_Click", "On_Store_Click", "On_Exit_Click");
-		Button(menu, "On_Remove_Ads_Click", "Button_Remove_Ads");
+		Buttons(menu, "Panel_Main_Menu", "On_Play_Click", "On_Store_Click", "On_Exit_Click");
+		Buttons(menu, "Panel_Main_Menu Button_Remove_Ads", "On_Remove_Ads_Click");
 		Select_Match_Type mode = Add<Select_Match_Type>("Select_Match_Type");
 		mode.Match_Time = new List<int> { 60, 90, 120 };
 		mode.Rewards_Win = new List<int> { 800, 1200, 1600 };
 		mode.Rewards_Lose = new List<int> { 300, 450, 600 };
-		Buttons(mode, "Change_MatcH_Type", "On_Click_Main_Menu", "On_Click_Play", "On_Next_Time_Number", "On_Previous_Time_Number");
-		Button(mode, "On_Remove_Ads", "Button_Remove_Ads_Mode");
-		Buttons(Add<Audio_Manager>("Audio_Manager"), "Switch_Audio_Status");
+		Buttons(mode, "Panel_Mode_Selection", "Change_MatcH_Type", "On_Click_Main_Menu", "On_Click_Play");
+		Buttons(mode, "Panel_Mode_Selection Panel_Match_Time", "On_Next_Time_Number", "On_Previous_Time_Number");
+		Buttons(mode, "Panel_Mode_Selection Button_Remove_Ads_Mode", "On_Remove_Ads");
+		Buttons(Add<Audio_Manager>("Audio_Manager"), "", "Switch_Audio_Status");
 		Obj("Audio_Manager").AddComponent<AudioSource>();
 		Money_Manager money = Add<Money_Manager>("Money_Manager");
 		money.Current_Money = 300;
-		Buttons(money, "Add_Money");
-		Buttons(Add<More_Games_Click>("More_Games_Click"), "OnMoreGames_Click");
+		Buttons(money, "", "Add_Money");
+		Buttons(Add<More_Games_Click>("More_Games_Click"), "", "OnMoreGames_Click");
 		Add<AnalyticsCode>("AnalyticsCode");
 		Add<Disable_All_No_Ads>("Disable_All_No_Ads").AB = new List<GameObject> { Obj("Button_Remove_Ads"), Obj("Button_Remove_Ads_Mode") };
 		Add<OpenIABTest>("IAP");
@@ -138,7 +141,10 @@ public static class Host
 		game.Trans_Max = new Color(1, 0, 0, 0.6f);
 		game.Fading_Speed = 2;
 		game.Players = new List<Player> { Team_Player("Player_1"), Team_Player("Player_2") };
-		Buttons(game, "On_Ad_No", "On_Ad_Yes", "On_Ad_OK", "Add_Time");
+		Buttons(game.PM, "Panel_Win_Lose", "On_Click_Restart", "On_Click_Main_Menu", "On_Click_Store");
+		Buttons(game, "Panel_Ad_Prompt", "On_Ad_No", "On_Ad_Yes");
+		Buttons(game, "Panel_Ad_Success", "On_Ad_OK");
+		Buttons(game, "", "Add_Time");
 		Render<SkinnedMeshRenderer>("Opponents");
 		Add<Show_Ad>("Show_Ad");
 		Add<InGameState>("InGameState");
@@ -158,15 +164,16 @@ public static class Host
 	static Pause_Menu Court()
 	{
 		Pause_Menu pause = Add<Pause_Menu>("Pause_Menu");
-		Buttons(pause, "On_Click_Pause", "On_Click_Resume", "On_Click_Main_Menu", "On_Click_Restart", "On_Click_Store");
-		Button(pause, "On_Click_No_Ads", "Button_No_Ads");
+		Buttons(pause, "Panel_In_Game", "On_Click_Pause");
+		Buttons(pause, "Panel_Pause", "On_Click_Resume", "On_Click_Main_Menu", "On_Click_Restart", "On_Click_Store");
+		Buttons(pause, "Button_No_Ads", "On_Click_No_Ads");
 		Environment(Add<Set_Values>("Set_Values"));
 		Render<Renderer>("Ball", "Ground_Reflective", "Ground_Normal", "Stadium", "Ground_Lines");
 		Render<SkinnedMeshRenderer>("Players");
 		Obj("Ball").tag = "Ball";
 		Add<Sphere>("Sphere");
-		Buttons(Add<Button_Throw>("Button_Throw"), "On_Button_Click");
-		Buttons(Add<Pass_Button>("Pass_Button"), "On_Button_Press", "On_Button_Release");
+		Buttons(Add<Button_Throw>("Button_Throw"), "Panel_In_Game", "On_Button_Click");
+		Buttons(Add<Pass_Button>("Pass_Button"), "Panel_In_Game", "On_Button_Press", "On_Button_Release");
 		Add<OpenIABTest>("IAP");
 		Add<Never_Sleep>("Never_Sleep");
 		return pause;
@@ -182,15 +189,17 @@ public static class Host
 		store.Price_Environment = new List<int> { 0, 0, 200, 400, 600 };
 		foreach (string item in new[] { "Ball", "Stadium", "Player", "Environment" })
 		{
-			Button(store, "On_Click_Buy_" + item, "Button_Buy_" + item);
-			Button(store, "On_Click_Select_" + item, "Button_Select_" + item);
+			string panel = item == "Ball" || item == "Player" ? "Panel_Setting_1 " : "Panel_Setting_2 ";
+			Buttons(store, panel + "Button_Buy_" + item, "On_Click_Buy_" + item);
+			Buttons(store, panel + "Button_Select_" + item, "On_Click_Select_" + item);
 		}
-		Buttons(store, "Next_Ball", "Previous_Ball", "Next_Stadium", "Previous_Stadium", "Next_Environment", "Previous_Environment",
-			"Next_Player_Cloth", "Previous_Player_Cloth", "On_Click_Main_Menu", "Switch_Settings");
-		Button(store, "Swap_GFX", "Button_Quality_High");
-		Button(store, "Swap_GFX", "Button_Quality_Low");
-		Button(store, "On_Click_Remove_Ads", "Button_Remove_Ads");
-		Button(store, "On_Click_Purchase_All", "Button_Purchase_All");
+		Buttons(store, "Panel_Setting_1", "Next_Ball", "Previous_Ball", "Next_Player_Cloth", "Previous_Player_Cloth");
+		Buttons(store, "Panel_Setting_2", "Next_Stadium", "Previous_Stadium", "Next_Environment", "Previous_Environment");
+		Buttons(store, "", "On_Click_Main_Menu", "Switch_Settings");
+		Buttons(store, "Button_Quality_High", "Swap_GFX");
+		Buttons(store, "Button_Quality_Low", "Swap_GFX");
+		Buttons(store, "Button_Remove_Ads", "On_Click_Remove_Ads");
+		Buttons(store, "Button_Purchase_All", "On_Click_Purchase_All");
 		Render<Renderer>("Ball", "Ground_Reflective", "Ground_Normal", "Stadium", "Lines");
 		Render<SkinnedMeshRenderer>("Players");
 		Add<Disable_All_Unlock_All>("Disable_All_Unlock_All").AB = new List<GameObject> { Obj("Button_Purchase_All") };
@@ -241,12 +250,12 @@ public static class Host
 		foreach (string name in names) Obj(name).AddComponent<T>().sharedMaterial = new Material { name = name };
 	}
 
-	static void Buttons(Component target, params string[] methods)
+	// Adds the target's buttons for the methods, each pressable only while every object named in `on` is shown.
+	static void Buttons(Component target, string on, params string[] methods)
 	{
-		foreach (string method in methods) buttons.Add((method, target, null));
+		GameObject[] tied = on.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(Obj).ToArray();
+		foreach (string method in methods) buttons.Add((method, target, tied));
 	}
-
-	static void Button(Component target, string method, string obj) { buttons.Add((method, target, Obj(obj))); }
 
 	// Gives each empty inspector field of the scripts the object or blank art named after the field;
 	// the fields named are left empty, as the scene leaves them.

@@ -106,6 +106,7 @@ public class Match_Tests
 		Assert.Equal((0f, true, false), (Time.timeScale, Shown("Panel_Pause"), Shown("Panel_In_Game")));
 		Host.Click("On_Click_Resume");
 		Assert.Equal((1f, false, true), (Time.timeScale, Shown("Panel_Pause"), Shown("Panel_In_Game")));
+		Host.Click("On_Click_Pause");
 		Host.Click("On_Click_Restart");
 		Host.Wait(0.3f);
 		Assert.Equal(60, Find<Game_Manager>().Match_Time, 1);

@@ -29,12 +29,13 @@ public class Menu_Tests
 		Start(1, ("Is_Extra_Time", 1), ("Player_Score", 3), ("Opponent_Score", 4));
 		Assert.Equal((0, 0, 0), (Pref("Is_Extra_Time"), Pref("Player_Score"), Pref("Opponent_Score")));
 		Assert.False(Shown("Panel_Mode_Selection"));
-		Host.Click("On_Play_Click");
-		Assert.True(Shown("Panel_Mode_Selection"));
-		Assert.False(Shown("Panel_Main_Menu"));
 		Host.Click("On_Exit_Click");
 		Assert.True(Host.Quit);
 		Host.Quit = false;
+		Host.Click("On_Play_Click");
+		Assert.True(Shown("Panel_Mode_Selection"));
+		Assert.False(Shown("Panel_Main_Menu"));
+		Host.Click("On_Click_Main_Menu");
 		Host.Click("On_Store_Click");
 		Loads_After(1, 1, 4);
 	}
@@ -43,6 +44,7 @@ public class Menu_Tests
 	public void Match_Type_Toggles_And_Time_Choice_Wraps_Both_Ways()
 	{
 		Start(1);
+		Host.Click("On_Play_Click");
 		Host.Click("Change_MatcH_Type");
 		Assert.Equal(("Practice Match", false, 0), (Text("T_Match_Type"), Shown("Panel_Match_Time"), Pref("Match_Type")));
 		Host.Click("Change_MatcH_Type");
@@ -61,6 +63,7 @@ public class Menu_Tests
 	public void Play_Gives_The_Opponent_The_Next_Kit_Past_The_Players_And_Opens_The_Mode(int opponent, int player, int type, int next, int scene)
 	{
 		Start(1, ("Opponent_Cloth_Type", opponent), ("Player_Cloth_Type", player), ("Match_Type", type));
+		Host.Click("On_Play_Click");
 		Host.Click("On_Click_Play");
 		Assert.Equal(next, Pref("Opponent_Cloth_Type"));
 		Host.Wait(0.1f);

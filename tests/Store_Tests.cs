@@ -26,14 +26,14 @@ public class Store_Tests
 	public void Browsing_Wraps_Settings_Panels_Switch_And_Main_Menu_Opens()
 	{
 		Start(4);
+		Host.Click("Switch_Settings");
+		Assert.Equal(("Environment & Stadium", false, true), (Text("T_Settings_Type"), Shown("Panel_Setting_1"), Shown("Panel_Setting_2")));
 		Host.Click("Previous_Stadium");
 		Assert.Equal("Stadium : \n5", Text("T_Stadium"));
 		Host.Click("Next_Stadium");
 		Assert.Equal("Stadium : \n1", Text("T_Stadium"));
 		Host.Click("Previous_Environment");
 		Assert.Equal(("Environment \n Overcast", "Price : $600"), (Text("T_Environment"), Text("T_Price_Environment")));
-		Host.Click("Switch_Settings");
-		Assert.Equal(("Environment & Stadium", false, true), (Text("T_Settings_Type"), Shown("Panel_Setting_1"), Shown("Panel_Setting_2")));
 		Host.Click("Switch_Settings");
 		Assert.Equal(("Player & Ball", true, false), (Text("T_Settings_Type"), Shown("Panel_Setting_1"), Shown("Panel_Setting_2")));
 		Host.Click("On_Click_Main_Menu");
@@ -47,7 +47,7 @@ public class Store_Tests
 		Start(4, ("Purchased_Ball_2", 1), ("Ball_Type", 2), ("Purchased_Stadium_2", 1), ("Stadium_Type", 2),
 			("Purchased_Player_2", 1), ("Player_Cloth_Type", 2), ("Purchased_Environment_2", 1), ("Environment_Type", 2));
 		Assert.Equal("Selected", Text("T_Price_Ball"));
-		foreach (string item in new[] { "Ball", "Stadium", "Player_Cloth", "Environment" }) Host.Click("Previous_" + item);
+		foreach (string method in new[] { "Previous_Ball", "Previous_Player_Cloth", "Switch_Settings", "Previous_Stadium", "Previous_Environment" }) Host.Click(method);
 		Assert.Equal(("", "", "", ""), (Text("T_Price_Ball"), Text("T_Price_Stadium"), Text("T_Price_Player"), Text("T_Price_Environment")));
 		Assert.True(Shown("Button_Select_Ball") && Shown("Button_Select_Stadium") && Shown("Button_Select_Player") && Shown("Button_Select_Environment"));
 	}
