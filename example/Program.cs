@@ -3,7 +3,8 @@
 //   wait S                  runs frames of 1/30 s for S seconds
 //   click METHOD [N]        presses the loaded scene's button that calls METHOD (with N where it takes a number)
 //   set OBJECT FIELD VALUE  sets a public field of a component of OBJECT, as the Inspector does
-//   show                    prints the scene's name and each active object with its text or sprite
+//   show                    prints the scene's name, each active object with its text or sprite, and the
+//                           buttons that can be pressed now
 using System;
 using System.Globalization;
 
