@@ -12,8 +12,6 @@ public class Ad : MonoBehaviour {
 	
 	private static string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 	private static string adBannerUnitId = "YOUR_BANNER_AD_UNIT_ID";
-	
-	string status;
 
 	void Awake()
 	{
@@ -58,13 +56,10 @@ public class Ad : MonoBehaviour {
 	public static void RequestBanner()
 	{
 		print ("Requesting Banner");
-		AdSize ad_Size = new AdSize (950,45);
 		// Each call creates a new banner view and replaces the static reference.
 		bannerView = new BannerView (adBannerUnitId,AdSize.SmartBanner,AdPosition.Bottom);
 
-		AdRequest request;
-		request = new AdRequest.Builder().Build();
-		bannerView.LoadAd(request);
+		bannerView.LoadAd(new AdRequest.Builder().Build());
 	 
 	 
 	}
