@@ -2,13 +2,13 @@ using UnityEngine;
 using GoogleMobileAds.Api;
 
 /// <summary>
-/// Ad state is static so it is shared across scenes. Awake sets adsBrought from the saved
+/// Ad state is static so it is shared across scenes. Awake sets adsBought from the saved
 /// Purchase_No_Ads value.
 /// </summary>
 public class Ad : MonoBehaviour {
 	public static InterstitialAd interstitial;
 	public static BannerView bannerView;
-	public static bool adsBrought;
+	public static bool adsBought;
 	
 	private static string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 	private static string adBannerUnitId = "YOUR_BANNER_AD_UNIT_ID";
@@ -19,10 +19,10 @@ public class Ad : MonoBehaviour {
 		// When ad removal was bought, no banner is ever requested, so Show_Banner has nothing to
 		// show.
 		if (pNA == 1) {
-			adsBrought = true;
+			adsBought = true;
 			print ("Ads Brougnt");
 		} else {
-			adsBrought = false;
+			adsBought = false;
 			RequestBanner();
 			Show_Banner();
 		}
@@ -66,7 +66,7 @@ public class Ad : MonoBehaviour {
 	
 	public static void Show_Banner()
 	{
-		if (!adsBrought) {
+		if (!adsBought) {
 			print ("Show_Banner() called");
 			if (bannerView != null) {
 				bannerView.Show ();
@@ -87,7 +87,7 @@ public class Ad : MonoBehaviour {
 	
 	public static void ShowInterstitial()
 	{
-		if (!adsBrought) {
+		if (!adsBought) {
 			print ("ShowInterestial() Called");
 			if (interstitial != null) {
 				// If the ad has not loaded yet, nothing happens and the pending ad stays for the

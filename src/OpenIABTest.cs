@@ -29,7 +29,7 @@ public class OpenIABTest : MonoBehaviour {
 		if (purchase.productId == SKU_NO_ADS) {
 			PlayerPrefs.SetInt ("Purchase_No_Ads", 1);
 			PlayerPrefs.Save ();
-			Ad.adsBrought = true;
+			Ad.adsBought = true;
 			Ad.Hide_Banner ();
 			Disable_All_No_Ads DNA = FindObjectOfType (typeof(Disable_All_No_Ads)) as Disable_All_No_Ads;
 			if (DNA) {

@@ -73,7 +73,7 @@ public class Store_Tests
 		Host.Click("On_Click_Remove_Ads");
 		Assert.True(Printed("Purchase failed: Payment of basketballslamsohotunlockall declined"));
 		Assert.Equal((-1, -1, -1), (Pref("Purchase_All"), Pref("Purchase_No_Ads"), Pref("Purchased_Ball_5")));
-		Assert.True(Shown("Button_Purchase_All") && Shown("Button_Remove_Ads") && !Ad.adsBrought);
+		Assert.True(Shown("Button_Purchase_All") && Shown("Button_Remove_Ads") && !Ad.adsBought);
 	}
 
 	[Fact]
@@ -101,11 +101,11 @@ public class Store_Tests
 		Assert.Equal(1, Pref("Purchase_No_Ads"));
 		Assert.EndsWith("Banner hidden", Log.ToString().Trim());
 		Assert.False(Shown("Button_Remove_Ads") || Shown("Button_Remove_Ads_Mode"));
-		Ad.adsBrought = false;
+		Ad.adsBought = false;
 		Ad.bannerView = null;
 		Host.Load(0);
 		Host.Load(1);
-		Assert.True(Ad.adsBrought && Ad.bannerView == null);
+		Assert.True(Ad.adsBought && Ad.bannerView == null);
 		Assert.False(Shown("Button_Remove_Ads") || Shown("Button_Remove_Ads_Mode"));
 		Host.Load(2);
 		Assert.True(Printed("Interstitial Will not show. No Ads is purchased"));
