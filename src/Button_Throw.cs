@@ -8,6 +8,6 @@ public class Button_Throw : MonoBehaviour {
 	/// Flags the release of the shoot button for the Sphere component to act on.
 	/// </summary>
 	public void On_Button_Click () {
-		this.Sphere.GetComponent<Sphere>().shootButtonEnded = true;
+		Sphere.GetComponent<Sphere>().shootButtonEnded = true;
 	}
 }
