@@ -179,7 +179,7 @@ public class Store_Script : MonoBehaviour
        // The money label is refreshed every frame, so purchases need no separate label update.
        T_Money.text = "You Have : $" +  Current_Money.ToString();
     }
-	#endregion;
+	#endregion
 	#region Enable/Disable
 	void Set_Environment()
     {
@@ -697,7 +697,7 @@ public class Store_Script : MonoBehaviour
             }
         }
     }
-	#endregion;
+	#endregion
 	#region NextPrevious
 	public void Next_Stadium()
     {
