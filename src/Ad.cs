@@ -59,7 +59,7 @@ public class Ad : MonoBehaviour {
 		// Each call creates a new banner view and replaces the static reference.
 		bannerView = new BannerView (adBannerUnitId,AdSize.SmartBanner,AdPosition.Bottom);
 
-		bannerView.LoadAd(new AdRequest.Builder().Build());
+		bannerView.LoadAd(createAdRequest());
 	 
 	 
 	}
